@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Whether an achievement is still in progress or done.
+/// </summary>
+public enum AchievementState
+{
+    DOING, FINISH
+}
