@@ -101,7 +101,7 @@ public class EnemySpawner : MonoBehaviour
         else if (ranged)
         {
             int num = UnityEngine.Random.Range(0, preset.rangedSquadPresets.Length);
-            SquadPreset squad = preset.rangedSquadPresets[num];
+            Squad squad = preset.rangedSquadPresets[num];
 
             for (int i = 0; i < enemyCount; i++)
             {
@@ -113,7 +113,7 @@ public class EnemySpawner : MonoBehaviour
         }else if(hard)
         {
             int num = UnityEngine.Random.Range(0, preset.hardSquadPresets.Length);
-            SquadPreset squad = preset.hardSquadPresets[num];
+            Squad squad = preset.hardSquadPresets[num];
             CommonArray possibleUnits = new CommonArray();
 
             // Units are drawn with replacement, so the pool can repeat a unit and favour it.
@@ -143,7 +143,7 @@ public class EnemySpawner : MonoBehaviour
         }else
         {
             int num = UnityEngine.Random.Range(0, preset.normalSquadPresets.Length);
-            SquadPreset squad = preset.normalSquadPresets[num];
+            Squad squad = preset.normalSquadPresets[num];
             CommonArray possibleUnits = new CommonArray();
 
             num = UnityEngine.Random.Range(1, squad.units.Length);
@@ -237,20 +237,19 @@ public class EnemySpawner : MonoBehaviour
 
     public void OnDrawGizmos()
     {
-        // Name priority is boss, miniboss, hard, ranged, while Generate checks miniboss before
-        // boss and ranged before hard.
-        if (boss)
-        {
-            transform.name = "Boss";
-        }else if (miniboss)
+        // Names follow Generate's order: miniboss, boss, ranged, hard, then normal.
+        if (miniboss)
         {
             transform.name = "Mini Boss";
-        }else if(hard)
+        }else if (boss)
         {
-            transform.name = "Hard";
+            transform.name = "Boss";
         }else if(ranged)
         {
             transform.name = "Archers";
+        }else if(hard)
+        {
+            transform.name = "Hard";
         }else
         {
             transform.name = "Normal";

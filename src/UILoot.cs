@@ -43,11 +43,10 @@ public class UILoot : MonoBehaviour
     }
     public void ButtonTakeAll()
     {
-        // The count is read again on each pass, so if AutoAddItem removes an entry the next item
-        // shifts into the current index and is skipped until a later call.
-        for(int i = 0; i < lootdrop.items.items.Count; i++)
+        // AutoAddItem removes each entry from the drop, so the loop walks a copy of the list.
+        foreach(Transform o in lootdrop.items.items.ToArray())
         {
-            if(lootdrop.items.items[i]) LootButtonClicked(lootdrop.items.items[i]);
+            if(o) LootButtonClicked(o);
         }
 
         if(lootdrop.items.items.Count <= 0) Close();

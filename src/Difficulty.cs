@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Game difficulty.
+/// </summary>
+public enum Difficulty
+{
+    Normal
+}

@@ -1,0 +1,9 @@
+public class Localization
+{
+	public enum Language
+	{
+		English
+	}
+
+	public static Localization.Language CurLanguage;
+}

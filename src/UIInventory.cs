@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UIInventory : MonoBehaviour
+{
+    public Storage storage;
+}
