@@ -45,7 +45,7 @@ namespace UnityEngine
     // The codes the scripts name, in the engine's order.
     public enum KeyCode
     {
-        None, Space, BackQuote, Alpha1, Alpha2, Alpha3, Alpha4, A, C, D, E, F, H, I, M, R, S, V, W, X, Y, Z,
+        None, Space, Alpha1, Alpha2, Alpha3, Alpha4, BackQuote, A, C, D, E, F, H, I, M, R, S, V, W, X, Y, Z,
         LeftShift, LeftControl, Mouse0, Mouse1, Mouse2,
         JoystickButton0, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5,
         JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9, JoystickButton10, JoystickButton11
