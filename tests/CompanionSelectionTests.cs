@@ -56,7 +56,7 @@ public class CompanionSelectionTests : SceneTest
 
     static CompanionSelectionIcon[] Icons(Transform holder)
     {
-        return Enumerable.Range(0, holder.childCount).Select(i => holder.GetChild(i).GetComponent<CompanionSelectionIcon>()).ToArray();
+        return Children<CompanionSelectionIcon>(holder);
     }
 
     Transform Model(int locator)

@@ -48,7 +48,7 @@ public class LootTests : SceneTest
         Frames(1);
 
         Assert.True(window.gameObject.activeSelf);
-        Assert.Equal(new[] { "Axe", "Helmet", "Boots" }, Enumerable.Range(0, window.Group.childCount).Select(i => window.Group.GetChild(i).GetComponent<LootIcon>().txtName.text));
+        Assert.Equal(new[] { "Axe", "Helmet", "Boots" }, Children<LootIcon>(window.Group).Select(i => i.txtName.text));
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public class ResurrectionTests : SceneTest
 
     ResurrectionIcon[] Icons()
     {
-        return Enumerable.Range(0, screen.iconGroup.childCount).Select(i => screen.iconGroup.GetChild(i).GetComponent<ResurrectionIcon>()).ToArray();
+        return Children<ResurrectionIcon>(screen.iconGroup);
     }
 
     [Fact]

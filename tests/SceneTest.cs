@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,12 @@ public abstract class SceneTest
     protected static T Make<T>(string name) where T : Component, new()
     {
         return new GameObject(name).AddComponent<T>();
+    }
+
+    // The components T of a holder's children, such as a screen's icons.
+    protected static T[] Children<T>(Transform holder)
+    {
+        return Enumerable.Range(0, holder.childCount).Select(i => holder.GetChild(i).GetComponent<T>()).ToArray();
     }
 
     protected static void Frames(int count)
