@@ -37,9 +37,12 @@ public class EnemySpawner : MonoBehaviour
         Invoke("Generate", 1f);
         InvokeRepeating("CS", 2f, 2f);
 
-        // Integer Random.Range excludes the maximum, so this gives 6 or 7 enemies, and the branch
-        // below gives 2, 3 or 4.
-        if(!generateless)
+        // A boss or miniboss spawner generates one enemy. Integer Random.Range excludes the
+        // maximum, so the next branch gives 6 or 7 enemies, and the last gives 2, 3 or 4.
+        if(boss || miniboss)
+        {
+            enemyCount = 1;
+        }else if(!generateless)
         {
             enemyCount = UnityEngine.Random.Range(6, 8);
         }else

@@ -306,7 +306,7 @@ public class PMC_Setting
 			else if (Input.GetAxis("PS4 Joystick +X") > 0f)
 			{
 				this.ChangeJoyAxis(_Key, "PS4 Joystick +X", true);
-				Mainframe.code.uISettings.IsChangingKey = false;
+				Mainframe.code.uISettings.IsChangingJoy = false;
 				Mainframe.code.uISettings.SelectPanel(2);
 				Debug.Log("横轴大于0 右侧按键");
 			}
@@ -448,9 +448,9 @@ public class PMC_Setting
 			this.KeysDic[_KEY].JoyKeys.AxesDic[PMC_Input.GetJoystickType()].JoyAxis = _joyAxis;
 			this.KeysDic[_KEY].JoyKeys.AxesDic[PMC_Input.GetJoystickType()].JoyDirection = _bSet;
 			this.KeysDic[_KEY].JoyKeys.AxesDic[PMC_Input.GetJoystickType()].JoyKey = KeyCode.None;
-			// Setting an axis binding ends the remap itself by clearing IsChangingKey and
+			// Setting an axis binding ends the gamepad remap itself by clearing IsChangingJoy and
 			// selecting panel 2.
-			Mainframe.code.uISettings.IsChangingKey = false;
+			Mainframe.code.uISettings.IsChangingJoy = false;
 			Mainframe.code.uISettings.SelectPanel(2);
 			return;
 		}

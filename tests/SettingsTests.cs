@@ -119,14 +119,14 @@ public class SettingsTests : SceneTest
         Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(ui.panels, p => p.activeSelf));
 
         Frames(1);
-        ui.IsChangingKey = true;
+        ui.IsChangingJoy = true;
         Input.axes["PS4 Joystick +Y"] = -1f;
         settings.CheckJoy("Roll");
 
         Assert.Equal(("PS4 Joystick +Y", false, KeyCode.None), (Ps4("Roll").JoyAxis, Ps4("Roll").JoyDirection, Ps4("Roll").JoyKey));
         Assert.Null(Ps4("Character").JoyAxis);
         Assert.Equal("Roll", settings.GetKeyByJoyAxis("PS4 Joystick +Y", false));
-        Assert.False(ui.IsChangingKey);
+        Assert.False(ui.IsChangingJoy);
     }
 
     [Fact]

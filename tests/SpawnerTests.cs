@@ -62,6 +62,7 @@ public class SpawnerTests : SceneTest
         spawner.transform.position = new Vector3(10f, 0f, 0f);
 
         Frames(60);
+        Assert.Equal(1, Scene.code.enemiesLeft);
         Transform boss = Assert.Single(spawner.generatedEnemies.items);
         Assert.Same(boss, Scene.code.boss);
         Assert.StartsWith("Chief", boss.name);
