@@ -272,9 +272,8 @@ public class PMC_Setting
 	{
 		if (PMC_Input.GetJoystickType() == JoystickType.PS4)
 		{
-			foreach (object obj in Enum.GetValues(typeof(KeyCode)))
+			foreach (KeyCode keyCode in Enum.GetValues(typeof(KeyCode)))
 			{
-				KeyCode keyCode = (KeyCode)obj;
 				// Only gamepad codes (names starting with "Joystick") can be captured, so keyboard
 				// and mouse presses are ignored here; JoystickButton9 is never taken as a PS4
 				// binding. The enum is scanned in order, so the first pressed code found wins.
@@ -323,20 +322,19 @@ public class PMC_Setting
 		}
 		else if (PMC_Input.GetJoystickType() == JoystickType.XBox_One)
 		{
-			foreach (object obj2 in Enum.GetValues(typeof(KeyCode)))
+			foreach (KeyCode keyCode in Enum.GetValues(typeof(KeyCode)))
 			{
-				KeyCode keyCode2 = (KeyCode)obj2;
 				// Same capture rule for Xbox, except JoystickButton7 is the button that is never
 				// taken.
-				if (Input.GetKeyDown(keyCode2) && keyCode2 != KeyCode.JoystickButton7 && keyCode2.ToString().StartsWith("Joystick"))
+				if (Input.GetKeyDown(keyCode) && keyCode != KeyCode.JoystickButton7 && keyCode.ToString().StartsWith("Joystick"))
 				{
-					if (this.GetKeyConflict(_Key, keyCode2))
+					if (this.GetKeyConflict(_Key, keyCode))
 					{
-						Debug.Log("冲突了 " + _Key + keyCode2.ToString());
-						string keyByJoycode2 = this.GetKeyByJoycode(keyCode2);
-						this.KeysDic[keyByJoycode2].JoyKeys.AxesDic[PMC_Input.GetJoystickType()].JoyKey = KeyCode.None;
+						Debug.Log("冲突了 " + _Key + keyCode.ToString());
+						string keyByJoycode = this.GetKeyByJoycode(keyCode);
+						this.KeysDic[keyByJoycode].JoyKeys.AxesDic[PMC_Input.GetJoystickType()].JoyKey = KeyCode.None;
 					}
-					this.ChangeJoyCode(_Key, keyCode2);
+					this.ChangeJoyCode(_Key, keyCode);
 					Mainframe.code.uISettings.IsChangingJoy = false;
 					Mainframe.code.uISettings.SelectPanel(2);
 					return;
