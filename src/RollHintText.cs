@@ -5,21 +5,21 @@ public class RollHintText : MonoBehaviour
 {
 
     bool die = false;
-    bool isDestory = false;
-    float minutesDarken = 5f;
-    float minutesDestory = 2.5f;
+    bool isDestroying = false;
+    float darkenCountdown = 5f;
+    float destroyCountdown = 2.5f;
 
     void Die()
     {
         die = true;
-        isDestory = true;
+        isDestroying = true;
     }
 
     private void Update()
     {
         // Counts per frame, not per second: 5 / 0.02 gives 250 frames before fading.
-        minutesDarken -= 0.02f;
-        if (minutesDarken<0)
+        darkenCountdown -= 0.02f;
+        if (darkenCountdown<0)
         {
             Die();
         }
@@ -30,11 +30,11 @@ public class RollHintText : MonoBehaviour
             GetComponent<Text>().color = col;
         }
 
-        if (isDestory)
+        if (isDestroying)
         {
             // 125 frames until removal; alpha starting at 1 reaches zero after 100.
-            minutesDestory -= 0.02f;
-            if (minutesDestory<0)
+            destroyCountdown -= 0.02f;
+            if (destroyCountdown<0)
             {
                 Destroy(gameObject);
             }
