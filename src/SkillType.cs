@@ -1,9 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Categories that skills are grouped into.
+/// </summary>
 public enum SkillType
 {
-    /// <summary>
-    /// Categories that skills are grouped into.
-    /// </summary>
     melee, combatart, ranged, polearms, defensiveart, darkart, controlling, restoration
 }
